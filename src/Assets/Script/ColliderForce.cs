@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ColliderForce : MonoBehaviour {
+
+	void OnTriggerStay(Collider other)
+	{
+		print ("Force");
+	}
+}
