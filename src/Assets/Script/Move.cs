@@ -11,7 +11,7 @@ public class Move : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		CheckFin = true;
 	}
 
