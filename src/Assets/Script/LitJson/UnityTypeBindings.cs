@@ -5,18 +5,18 @@ namespace LitJson
 {
     public static class UnityTypeBindings
     {
-        static bool registerd;
+        static bool registered;
 
         static UnityTypeBindings()
         {
-            UnityTypeBindings.Register();
+            Register();
         }
 
         public static void Register()
         {
-            if (!UnityTypeBindings.registerd)
+            if (!registered)
             {
-                UnityTypeBindings.registerd = true;
+                registered = true;
                 JsonMapper.RegisterExporter(new ExporterFunc<System.Type>(delegate(System.Type v, JsonWriter w)
                 {
                     w.Write(v.FullName);
