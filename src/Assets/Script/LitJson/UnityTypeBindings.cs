@@ -25,16 +25,12 @@ namespace LitJson
                 {
                     return System.Type.GetType(s);
                 }));
-                System.Action<Vector2, JsonWriter> writeVector2 = delegate(Vector2 v, JsonWriter w)
+                JsonMapper.RegisterExporter(new ExporterFunc<Vector2>(delegate(Vector2 v, JsonWriter w)
                 {
                     w.WriteObjectStart();
                     w.WriteProperty("x", (double)v.x);
                     w.WriteProperty("y", (double)v.y);
                     w.WriteObjectEnd();
-                };
-                JsonMapper.RegisterExporter(new ExporterFunc<Vector2>(delegate(Vector2 v, JsonWriter w)
-                {
-                    writeVector2(v, w);
                 }));
                 System.Action<Vector3, JsonWriter> writeVector3 = delegate(Vector3 v, JsonWriter w)
                 {
