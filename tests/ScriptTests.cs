@@ -58,7 +58,7 @@ public class ScriptTests {
 		player.SendMessage ("Start");
 		GvrViewer.Instance.HeadPose.Orientation = new Quaternion { z = 0.5f };
 		player.SendMessage ("Update");
-		Assert.Equal (SleepTimeout.NeverSleep, Screen.sleepTimeout);
+		Assert.Equal (-1, Screen.sleepTimeout);
 		Assert.Equal (-0.5f * 0.0001f, player.transform.position.x);
 	}
 
